@@ -1,0 +1,49 @@
+using System;
+using NorvoFen.Domain.Contracts.Services;
+using NorvoFen.Domain.Entities;
+using NorvoFen.Domain.Contracts.Data;
+using NorvoFen.Domain.Model;
+using NorvoFen.Domain.Contracts;
+
+namespace NorvoFen.Services.DataProcessing
+{
+    public class PriceEvaluationService:IPriceEvaluationService
+    {
+        public IProductPriceDao ProductPriceDao { get; set; }
+
+        /// <summary>
+        /// Returns null when the product has no presentation format; callers must handle a null
+        /// result.
+        /// </summary>
+        public PriceEvaluationResult EvaluatePrice(Guid productUUID, decimal userPrice, decimal latitude, decimal longitude)
+        {
+            ProductPrice prod = this.ProductPriceDao.Get(productUUID);
+
+            PresentationFormat presentationf = prod.PresentationFormat;
+            if (presentationf == null)
+            {
+                // An error ocurred, there is no format for the given product. We cant evaluate the price
+                return null;
+            }
+
+            // With no average price, the comparisons against null are false, so the evaluation
+            // falls through to Above while all averages report 0.
+            PriceEvaluationResult result = new PriceEvaluationResult()
+            {
+                UniqueIdentifier = productUUID,
+                UserPrice = userPrice,
+                UserUnitPrice = userPrice,
+                SystemEvaluation = userPrice < presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.Below : userPrice == presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.Equal : PriceEvaluationResult.EvaluationType.Above,
+                SystemGlobalAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
+                SystemGlobalAverageUnitPrice = presentationf.Aggregates.AveragePrice ?? 0,
+                SystemZoneAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
+                SystemZoneAverageUnitPrice = presentationf.Aggregates.AveragePrice ?? 0,
+                UserLatitude  = latitude,
+                UserLongitude = longitude
+
+            };
+            return result;
+        }
+
+    }
+}
