@@ -64,11 +64,12 @@ namespace NorvoFen.Domain.Entities
 		
 		/// <summary>
 		/// The aggregates are filled by IPresentationFormatDao.UpdatePresentationFormatAggregates.
+		/// NHibernate hands a null for aggregates not yet computed, so they stay an empty object.
 		/// </summary>
 		public virtual ComputedAggregates Aggregates
 		{
 			get { return _Aggregates; }
-			set { _Aggregates = value; }
+			set { _Aggregates = value ?? new ComputedAggregates(); }
 		}
 
 		/// <summary>

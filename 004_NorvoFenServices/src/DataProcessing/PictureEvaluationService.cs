@@ -29,7 +29,7 @@ namespace NorvoFen.Services.DataProcessing
         {
             RegexDictionary = new Dictionary<string, PictureText.TextType>();
             //Preu
-            RegexDictionary.Add(@"\d+(?:,\d{1,2})?", PictureText.TextType.Price);
+            RegexDictionary.Add(@"\d+(?:,\d{1,2})?", PictureText.TextType.PRICE);
         }
 
         public List<PictureText> EvaluatePicture(byte[] picture, decimal latitude, decimal longitude)
@@ -41,7 +41,7 @@ namespace NorvoFen.Services.DataProcessing
 
             foreach (string b in codes)
             {
-                lstResults.Add(new PictureText(b,PictureText.TextType.Barcode));
+                lstResults.Add(new PictureText(b,PictureText.TextType.BARCODE));
             }
 
             IEnumerable<string> strings = this.TextReader.ReadText(picture);
@@ -75,11 +75,11 @@ namespace NorvoFen.Services.DataProcessing
                         }                        
                     }
 
-                    // The cleaned line is also always added as Undefined, even when a pattern
+                    // The cleaned line is also always added as UNKNOWN, even when a pattern
                     // matched.
                     if (!notMatch)
                     {
-                        lstTexts.Add(new PictureText(cleanString, PictureText.TextType.Undefined));
+                        lstTexts.Add(new PictureText(cleanString, PictureText.TextType.UNKNOWN));
                     }
                 }
 

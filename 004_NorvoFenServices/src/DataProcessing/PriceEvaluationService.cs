@@ -27,13 +27,13 @@ namespace NorvoFen.Services.DataProcessing
             }
 
             // With no average price, the comparisons against null are false, so the evaluation
-            // falls through to Above while all averages report 0.
+            // falls through to BAD while all averages report 0.
             PriceEvaluationResult result = new PriceEvaluationResult()
             {
                 UniqueIdentifier = productUUID,
                 UserPrice = userPrice,
                 UserUnitPrice = userPrice,
-                SystemEvaluation = userPrice < presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.Below : userPrice == presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.Equal : PriceEvaluationResult.EvaluationType.Above,
+                SystemEvaluation = userPrice < presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.GOOD : userPrice == presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.REGULAR : PriceEvaluationResult.EvaluationType.BAD,
                 SystemGlobalAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
                 SystemGlobalAverageUnitPrice = presentationf.Aggregates.AveragePrice ?? 0,
                 SystemZoneAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
