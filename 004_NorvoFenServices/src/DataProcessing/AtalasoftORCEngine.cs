@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
 using Atalasoft.Imaging;
 using Atalasoft.Barcoding.Reading;
 using Atalasoft.Imaging.Codec;
@@ -9,12 +11,24 @@ namespace NorvoFen.Services.DataProcessing
     public class AtalasoftORCEngine : ITextReader, IBarcodeReader
     {
         /// <summary>
-        /// Always returns an empty list, so callers get no text from this reader.
+        /// Gives the lines of text that Tesseract reads in the picture.
         /// </summary>
         public IEnumerable<string> ReadText(byte[] img)
         {
-            List<string> lstBarCodes = new List<string>();
-            return lstBarCodes;
+            var start = new ProcessStartInfo("tesseract", "stdin stdout")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            };
+            using (Process tesseract = Process.Start(start))
+            {
+                tesseract.StandardInput.BaseStream.Write(img, 0, img.Length);
+                tesseract.StandardInput.Close();
+                string text = tesseract.StandardOutput.ReadToEnd();
+                tesseract.WaitForExit();
+                return text.Split('\n').Select(x => x.Trim()).Where(x => x.Length > 0).ToList();
+            }
         }
 
         public IEnumerable<string> ReadBarcodes(byte[] img)
