@@ -5,5 +5,9 @@ namespace NorvoFen.Domain.Contracts.Data
 {
     public interface IUserDao : IDao<User, Guid>
     {
+        /// <summary>
+        /// Gives the user with this name, or null.
+        /// </summary>
+        User GetByUserName(string userName);
     }
 }

@@ -29,6 +29,8 @@ namespace NorvoFen.Mobile.Server.Controllers
 
         public IPriceEvaluationService PriceEvaluationService { get; set; }
 
+        public IProfileService ProfileService { get; set; }
+
         [HttpGet]
         public virtual ActionResult Index(string id)
         {
@@ -87,16 +89,16 @@ namespace NorvoFen.Mobile.Server.Controllers
                 priceModel.RegionAvergePrice = evaluationResult.SystemGlobalAveragePrice;
                 switch (evaluationResult.SystemEvaluation)
                 {
-                    case PriceEvaluationResult.EvaluationType.Better:
+                    case PriceEvaluationResult.EvaluationType.BAD:
                         priceModel.SystemEvaluation = "Preu superior a la mitja";
                         break;
-                    case PriceEvaluationResult.EvaluationType.NotEnoughData:
+                    case PriceEvaluationResult.EvaluationType.UNKNOWN:
                         priceModel.SystemEvaluation = "No es pot evaluar";
                         break;
-                    case PriceEvaluationResult.EvaluationType.Same:
+                    case PriceEvaluationResult.EvaluationType.REGULAR:
                         priceModel.SystemEvaluation = "Preu igual a la mitja";
                         break;
-                    case PriceEvaluationResult.EvaluationType.Worst:
+                    case PriceEvaluationResult.EvaluationType.GOOD:
                         priceModel.SystemEvaluation = "Bon preu!";
                         break;
                 }
@@ -115,7 +117,7 @@ namespace NorvoFen.Mobile.Server.Controllers
         {
             if (string.IsNullOrEmpty(id)) 
             {
-                return MVC.Home.Index();
+                return RedirectToAction(MVC.Home.Index());
             }
 
             Guid priceId;
@@ -191,10 +193,11 @@ namespace NorvoFen.Mobile.Server.Controllers
         {
             var jsonResult = new List<object[]>();
             Guid priceId;
-            if (Guid.TryParse(id, out priceId))
+            ProductPrice price;
+            if (Guid.TryParse(id, out priceId) && (price = ProductPriceDao.Get(priceId)) != null)
             {
-                // The history covers the last five years for this price.
-                var priceHistory = ProductPriceDao.GetPriceHistory(priceId, 5);
+                // The history covers the last five years of this price's presentation format.
+                var priceHistory = ProductPriceDao.GetPriceHistory(price.PresentationFormat.Id, 5);
 
                 var items = priceHistory.ToList();
 
@@ -207,7 +210,7 @@ namespace NorvoFen.Mobile.Server.Controllers
 
             }
             // AllowGet is needed because MVC refuses JSON responses to GET requests by default. An
-            // id that does not parse yields an empty array.
+            // id that does not parse, or names no price, yields an empty array.
             return this.Json(jsonResult, JsonRequestBehavior.AllowGet);
         }
 
@@ -240,7 +243,7 @@ namespace NorvoFen.Mobile.Server.Controllers
             if (Guid.TryParse(id, out priceId)) 
             {
                 // Only prices from the last twelve months are included.
-                var priceMap = ProductPriceDao.GetPriceMap(priceId, monthsBack: 12).ToList();
+                var priceMap = ProductPriceDao.GetPriceMap(priceId, pastMonths: 12).ToList();
 
                 priceBoard.AddRange(priceMap.Select(
                     x => new PriceMapModel()
@@ -261,21 +264,25 @@ namespace NorvoFen.Mobile.Server.Controllers
 
         [Authorize]
         [HttpGet]
-        public virtual ActionResult GetPrice(string id, int latitude, int longitude, string type)
+        public virtual ActionResult GetPrice(string id, int latitude = 0, int longitude = 0, string type = null)
         {
+            Guid formatId;
+            PresentationFormat format = Guid.TryParse(id, out formatId) ? this.PresentationFormatDao.Get(formatId) : null;
+            if (format == null)
+            {
+                return RedirectToAction(MVC.Home.Index());
+            }
+            // Unit prices are whole prices, as PriceEvaluationService takes them.
             var priceDescription = new PriceDescriptionModel()
             {
-                LastKnownPrice = 2.64M,
-                AveragePrice = 2.64M,
-                MaxiumPrice = 2.64M,
-                MiniumPrice = 2.64M,
-                UnitPrice = 2.64M
+                LastKnownPrice = format.Aggregates.LastKnownPrice ?? 0,
+                AveragePrice = format.Aggregates.AveragePrice ?? 0,
+                MaxiumPrice = format.Aggregates.MaxiumPrice ?? 0,
+                MiniumPrice = format.Aggregates.MiniumPrice ?? 0,
+                UnitPrice = format.Aggregates.AveragePrice ?? 0
             };
 
-            return new JsonResult()
-            {
-                Data = priceDescription
-            };
+            return this.Json(priceDescription, JsonRequestBehavior.AllowGet);
         }
 
 
@@ -283,9 +290,17 @@ namespace NorvoFen.Mobile.Server.Controllers
         [Authorize]
         public virtual ActionResult Picture(string id, int number)
         {
+            // Picture number `number` of the product of presentation format `id`.
+            Guid formatId;
+            PresentationFormat format = Guid.TryParse(id, out formatId) ? this.PresentationFormatDao.Get(formatId) : null;
+            ProductPicture picture = format == null ? null : format.Product.ProductPictures.ElementAtOrDefault(number);
+            if (picture == null)
+            {
+                return RedirectToAction(MVC.Home.Index());
+            }
             var vm = new PictureModel();
-            vm.Url = "/content/images/EU-ES-001/EU-ES-001-000-000-000-000.jpg";
-            vm.Alt = "Pizza Carbonara de Casa Tarradellas 400 Gr.";
+            vm.Url = "~/Content/images/" + picture.Id + ".jpg";
+            vm.Alt = format.Description;
 
             return View(vm);
         }
@@ -345,7 +360,23 @@ namespace NorvoFen.Mobile.Server.Controllers
                 Price = productInfo.YourPrice,
                 Sale = false
             };
-            this.ProductRegistrationService.RegisterPrice(priceRequest);
+            ProductPrice price = this.ProductRegistrationService.RegisterPrice(priceRequest);
+
+            // The user's statistics count the price and its evaluation.
+            ProfileStadistics stadistics = this.ProfileService.Get(priceRequest.UserId).Stadistics;
+            stadistics.SentPrices += 1;
+            switch (this.PriceEvaluationService.EvaluatePrice(price.Id, price.Price, price.Latitude, price.Longitude).SystemEvaluation)
+            {
+                case PriceEvaluationResult.EvaluationType.GOOD:
+                    stadistics.GoodPriceEvaluations += 1;
+                    break;
+                case PriceEvaluationResult.EvaluationType.REGULAR:
+                    stadistics.RegularPriceEvaluations += 1;
+                    break;
+                case PriceEvaluationResult.EvaluationType.BAD:
+                    stadistics.BadPriceEvaluation += 1;
+                    break;
+            }
 
             return View("Registered");
         }

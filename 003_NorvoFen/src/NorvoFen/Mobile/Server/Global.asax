@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="NorvoFen.Mobile.Server.MvcApplication" Language="C#" %>
