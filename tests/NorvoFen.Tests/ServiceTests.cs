@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Mail;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using NorvoFen.Domain.Contracts.Services;
 using NorvoFen.Domain.Entities;
 using NorvoFen.Domain.Model;
@@ -128,37 +125,14 @@ namespace NorvoFen.Tests
         [Fact]
         public void EmailServiceDeliversToTheSmtpServer()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var received = Task.Run(() =>
-            {
-                using (var client = listener.AcceptTcpClient())
-                using (var stream = client.GetStream())
-                using (var reader = new StreamReader(stream))
-                using (var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" })
-                {
-                    var data = new List<string>();
-                    writer.WriteLine("220 localhost");
-                    for (string line; (line = reader.ReadLine()) != null && !line.StartsWith("QUIT");)
-                    {
-                        if (line.StartsWith("DATA"))
-                        {
-                            writer.WriteLine("354 go on");
-                            while ((line = reader.ReadLine()) != ".") data.Add(line);
-                        }
-                        writer.WriteLine("250 ok");
-                    }
-                    writer.WriteLine("221 bye");
-                    return string.Join("\n", data);
-                }
-            });
-            var service = new EmailService("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, false) { DefaultSender = "norvofen@mail.example" };
+            while (TestDatabase.Smtp.Messages.TryTake(out _)) { }
+            var service = new EmailService("127.0.0.1", TestDatabase.Smtp.Port, false) { DefaultSender = "norvofen@mail.example" };
             service.SendMail("usuari@mail.example", "Hola", "Missatge de prova", false);
 
-            Assert.True(received.Wait(10000));
-            Assert.Contains("To: usuari@mail.example", received.Result);
-            Assert.Contains("Missatge de prova", received.Result);
-            listener.Stop();
+            string message;
+            Assert.True(TestDatabase.Smtp.Messages.TryTake(out message, 10000));
+            Assert.Contains("To: usuari@mail.example", message);
+            Assert.Contains("Missatge de prova", message);
         }
     }
 }

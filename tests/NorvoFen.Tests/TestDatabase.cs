@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Specialized;
+using System.Reflection;
+using System.Web.Security;
+using Castle.Windsor;
 using NHibernate;
-using NHibernate.Cfg;
-using NHibernate.Context;
+using NorvoFen.Mobile.Server;
+using NorvoFen.Mobile.Server.Classes;
+using NorvoFen.Services.Security;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -9,21 +14,42 @@ using Xunit;
 namespace NorvoFen.Tests
 {
     /// <summary>
-    /// The test database (norvofen_test, made by db.sh), and one unit of work a test, rolled back at
-    /// its end.
+    /// The program's objects on the test database (norvofen_test, made by db.sh), mailing to
+    /// Smtp, and one unit of work a test, rolled back at its end.
     /// </summary>
     public sealed class TestDatabase : IDisposable
     {
         public const string ConnectionString = "Host=127.0.0.1;Port=5432;Database=norvofen_test;Username=norvofen;Password=norvofen";
-        public static readonly ISessionFactory Factory = Build();
-        public ISession Session { get; private set; }
-        private readonly ITransaction transaction;
+        public static readonly SmtpSink Smtp = new SmtpSink();
+        public static readonly NameValueCollection Settings = new NameValueCollection
+        {
+            { "SmtpHost", "127.0.0.1" }, { "SmtpPort", Smtp.Port.ToString() }, { "SmtpEnableSsl", "false" },
+            { "MailFrom", "norvofen@mail.example" }, { "LogExecuteTime", "false" },
+            { "TesterBadgeId", "b0000000-0000-0000-0000-000000000001" }, { "NorvoFenDeveloperBadgeId", "b0000000-0000-0000-0000-000000000002" },
+            { "BadgeJobSchedule", "0 0 0 1 1 ? 2099" }, { "UpdatePresentationFormatAggregatesJobSchedule", "0 0 0 1 1 ? 2099" }
+        };
+        public static readonly IWindsorContainer Container = CreateProgram();
+        public static readonly ISessionFactory Factory = Container.Resolve<ISessionFactory>();
+        public ISession Session { get { return Factory.GetCurrentSession(); } }
+
+        /// <summary>
+        /// Mono reads the membership settings of a web application only, so the provider that
+        /// Web.config names is put in place here before the start hands it its DAOs.
+        /// </summary>
+        private static IWindsorContainer CreateProgram()
+        {
+            var provider = new NorvoFenMembershipProvider();
+            provider.Initialize("NorvoFenMembershipProvider", new NameValueCollection());
+            var providers = new MembershipProviderCollection { provider };
+            providers.SetReadOnly();
+            typeof(Membership).GetField("providers", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, providers);
+            typeof(Membership).GetField("provider", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, provider);
+            return ContainerConfig.Create(ConnectionString, Settings);
+        }
 
         public TestDatabase()
         {
-            Session = Factory.OpenSession();
-            transaction = Session.BeginTransaction();
-            CurrentSessionContext.Bind(Session);
+            UnitOfWork.Begin(Factory);
         }
 
         /// <summary>
@@ -38,23 +64,7 @@ namespace NorvoFen.Tests
 
         public void Dispose()
         {
-            CurrentSessionContext.Unbind(Factory);
-            transaction.Rollback();
-            Session.Dispose();
-        }
-
-        private static ISessionFactory Build()
-        {
-            var cfg = new Configuration();
-            cfg.DataBaseIntegration(db =>
-            {
-                db.ConnectionString = ConnectionString;
-                db.Dialect<NHibernate.Dialect.PostgreSQL83Dialect>();
-                db.Driver<NHibernate.Driver.NpgsqlDriver>();
-            });
-            cfg.CurrentSessionContext<ThreadStaticSessionContext>();
-            cfg.AddAssembly("NorvoFen.Infrastructure");
-            return cfg.BuildSessionFactory();
+            UnitOfWork.End(Factory, false);
         }
     }
 }

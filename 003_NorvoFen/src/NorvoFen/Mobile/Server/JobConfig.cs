@@ -12,7 +12,8 @@ namespace NorvoFen.Mobile.Server
 {
     /// <summary>
     /// Schedules one BadgeJob for each badge worker and UpdatePresentationFormatAggregatesJob, on
-    /// the cron schedules of the settings; each run is one unit of work.
+    /// the cron schedules of the settings; each run is one unit of work. The jobs run one at a
+    /// time, so two badge jobs never add points to the same profile at once.
     /// </summary>
     public static class JobConfig
     {
@@ -20,7 +21,7 @@ namespace NorvoFen.Mobile.Server
 
         public static IScheduler Start(ISessionFactory sessionFactory, NameValueCollection settings)
         {
-            IScheduler scheduler = new StdSchedulerFactory().GetScheduler().Result;
+            IScheduler scheduler = new StdSchedulerFactory(new NameValueCollection { { "quartz.threadPool.threadCount", "1" } }).GetScheduler().Result;
             scheduler.ListenerManager.AddJobListener(new UnitOfWorkJobListener(sessionFactory), GroupMatcher<JobKey>.AnyGroup());
             foreach (string worker in BadgeWorkers)
             {

@@ -40,7 +40,8 @@ namespace NorvoFen.Mobile.Server.Controllers
             file.InputStream.CopyTo(picture);
             List<PictureText> texts = PictureEvaluationService.EvaluatePicture(picture.ToArray(), model.Latitude, model.Longitude);
             string barcode = texts.Where(x => x.Type == PictureText.TextType.BARCODE).Select(x => x.Text).FirstOrDefault();
-            string price = texts.Where(x => x.Type == PictureText.TextType.PRICE).Select(x => x.Text).FirstOrDefault();
+            // A label holds other numbers, such as the barcode's digits: a price with cents comes first.
+            string price = texts.Where(x => x.Type == PictureText.TextType.PRICE).Select(x => x.Text).OrderBy(x => x.Contains(",") ? 0 : 1).FirstOrDefault();
             return ShowMatch(texts.Select(x => x.Text).ToList(), barcode, price, model.Latitude, model.Longitude);
         }
 
