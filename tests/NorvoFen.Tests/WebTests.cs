@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Castle.DynamicProxy;
+using Common.Logging;
+using Common.Logging.Simple;
+using NorvoFen.Domain.Contracts.Badges;
+using NorvoFen.Domain.Contracts.Data;
+using NorvoFen.Domain.Contracts.Services;
+using NorvoFen.Domain.Entities;
+using NorvoFen.Infrastructure.AOP;
+using NorvoFen.Infrastructure.Badges;
+using NorvoFen.Infrastructure.Data;
+using NorvoFen.Mobile.Server;
+using NorvoFen.Mobile.Server.Classes;
+using NorvoFen.Mobile.Server.Controllers;
+using NorvoFen.Services.Entities;
+using Quartz;
+using Spring.Context.Support;
+using Xunit;
+using static NorvoFen.Tests.DaoTests;
+
+namespace NorvoFen.Tests
+{
+    public class WebTests
+    {
+        [Fact]
+        public void TheWiringFillsControllersWorkersAndLoggedServices()
+        {
+            using (new TestDatabase())
+            {
+                var product = TestDatabase.Container.Resolve<ProductController>();
+                Assert.All(new object[] { product.ProductRegistrationService, product.ProductPriceDao, product.PresentationFormatDao, product.PriceEvaluationService, product.ProfileService }, Assert.NotNull);
+                Assert.True(ProxyUtil.IsProxy(product.PriceEvaluationService));
+
+                var tester = (TesterBadge)ContextRegistry.GetContext().GetObject<IBadgeWorker>("TesterBadge");
+                Assert.Equal(TesterBadgeId, tester.BadgeId);
+                var developer = (NorvoFenDeveloperBadge)ContextRegistry.GetContext().GetObject<IBadgeWorker>("NorvoFenDeveloperBadge");
+                Assert.Equal(new Guid(TestDatabase.Settings["NorvoFenDeveloperBadgeId"]), developer.BadgeId);
+                Assert.NotNull(developer.UserDao);
+                Assert.NotNull(developer.BadgeService);
+            }
+        }
+
+        [Fact]
+        public void TheJobsAwardBadgesAndComputeAggregatesInTheirOwnUnitOfWork()
+        {
+            string name = "job-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Guid user, format;
+            UnitOfWork.Begin(TestDatabase.Factory);
+            user = Web.NewMember(name);
+            Dao<NorvoFenProfileDao>().SaveNew(user);
+            var presentation = NewFormat();
+            format = presentation.Id;
+            NewPrice(presentation, Dao<UserDao>().Get(user), 1.00m, DateTime.Now.AddHours(-1));
+            NewPrice(presentation, Dao<UserDao>().Get(user), 2.00m, DateTime.Now);
+            UnitOfWork.End(TestDatabase.Factory, true);
+
+            IScheduler scheduler = JobConfig.Start(TestDatabase.Factory, TestDatabase.Settings);
+            bool done = false;
+            try
+            {
+                scheduler.TriggerJob(new JobKey("TesterBadge")).Wait();
+                scheduler.TriggerJob(new JobKey("UpdatePresentationFormatAggregates")).Wait();
+                for (int i = 0; i < 60 && !done; i++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    using (new TestDatabase())
+                    {
+                        done = Dao<NorvoFenProfileDao>().Get(user).Points == 1000 && Dao<PresentationFormatDao>().Get(format).Aggregates.AveragePrice != null;
+                    }
+                }
+            }
+            finally
+            {
+                scheduler.Shutdown(true).Wait();
+            }
+            Assert.True(done);
+            Assert.Contains(TestDatabase.Smtp.Messages.ToArray(), m => m.Contains("To: " + name + "@mail.example"));
+
+            using (new TestDatabase())
+            {
+                Assert.Equal(TesterBadgeId, Dao<NorvoFenProfileDao>().Get(user).Badge.Single().Badge.Id);
+                Assert.Equal(1.50m, Dao<PresentationFormatDao>().Get(format).Aggregates.AveragePrice);
+                Assert.Equal(2.00m, Dao<PresentationFormatDao>().Get(format).Aggregates.LastKnownPrice);
+            }
+        }
+
+        [Fact]
+        public void LoggingAroundAdviceWritesEachServiceCall()
+        {
+            var previous = LogManager.Adapter;
+            var log = new CapturingLoggerFactoryAdapter();
+            LogManager.Adapter = log;
+            try
+            {
+                using (new TestDatabase())
+                {
+                    TestDatabase.Container.Resolve<IPictureEvaluationService>().EvaluateStrings(new List<string> { "res" }, 1, 2);
+                    Assert.Contains(log.LoggerEvents, e => e.RenderedMessage == "Invoke NorvoFen.Services.DataProcessing.PictureEvaluationService.EvaluateStrings(System.Collections.Generic.List`1[System.String],1,2)");
+
+                    var id = Guid.NewGuid();
+                    var timed = new ProxyGenerator().CreateInterfaceProxyWithTarget<IProfileService>(new ProfileService { NorvoFenProfileDao = Dao<NorvoFenProfileDao>() }, new LoggingAroundAdvice(true));
+                    timed.Get(id);
+                    Assert.Matches("^Invoke NorvoFen.Services.Entities.ProfileService.Get\\(" + id + "\\);\\d+$", log.LastEvent.RenderedMessage);
+
+                    var failing = new ProxyGenerator().CreateInterfaceProxyWithTarget<IProfileService>(new ProfileService(), new LoggingAroundAdvice());
+                    Assert.Throws<NullReferenceException>(() => failing.Get(id));
+                    Assert.Equal(LogLevel.Error, log.LastEvent.Level);
+                    Assert.Equal("Error at Invoke NorvoFen.Services.Entities.ProfileService.Get(" + id + ")", log.LastEvent.RenderedMessage);
+                }
+            }
+            finally
+            {
+                LogManager.Adapter = previous;
+            }
+        }
+    }
+}
