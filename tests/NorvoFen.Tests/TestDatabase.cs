@@ -64,6 +64,7 @@ namespace NorvoFen.Tests
 
         public void Dispose()
         {
+            System.Web.HttpContext.Current = null;
             UnitOfWork.End(Factory, false);
         }
     }

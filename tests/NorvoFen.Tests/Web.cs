@@ -16,11 +16,15 @@ namespace NorvoFen.Tests
     {
         public static T Controller<T>(string userName = "", string query = "") where T : Controller
         {
+            // Mono reads its settings through the current request's web application, which a test
+            // has not: they are read before the request is made, and TestDatabase ends it.
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            FormsAuthentication.Initialize();
+            var controller = TestDatabase.Container.Resolve<T>();
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", query), new HttpResponse(TextWriter.Null))
             {
                 User = new GenericPrincipal(new GenericIdentity(userName), new string[0])
             };
-            var controller = TestDatabase.Container.Resolve<T>();
             controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
             return controller;
         }
