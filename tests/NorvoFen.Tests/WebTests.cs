@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using Common.Logging;
 using Common.Logging.Simple;
@@ -43,7 +44,7 @@ namespace NorvoFen.Tests
         }
 
         [Fact]
-        public void TheJobsAwardBadgesAndComputeAggregatesInTheirOwnUnitOfWork()
+        public async Task TheJobsAwardBadgesAndComputeAggregatesInTheirOwnUnitOfWork()
         {
             string name = "job-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Guid user, format;
@@ -60,11 +61,11 @@ namespace NorvoFen.Tests
             bool done = false;
             try
             {
-                scheduler.TriggerJob(new JobKey("TesterBadge")).Wait();
-                scheduler.TriggerJob(new JobKey("UpdatePresentationFormatAggregates")).Wait();
+                await scheduler.TriggerJob(new JobKey("TesterBadge"));
+                await scheduler.TriggerJob(new JobKey("UpdatePresentationFormatAggregates"));
                 for (int i = 0; i < 60 && !done; i++)
                 {
-                    System.Threading.Thread.Sleep(500);
+                    await Task.Delay(500);
                     using (new TestDatabase())
                     {
                         done = Dao<NorvoFenProfileDao>().Get(user).Points == 1000 && Dao<PresentationFormatDao>().Get(format).Aggregates.AveragePrice != null;
@@ -73,7 +74,7 @@ namespace NorvoFen.Tests
             }
             finally
             {
-                scheduler.Shutdown(true).Wait();
+                await scheduler.Shutdown(true);
             }
             Assert.True(done);
             Assert.Contains(TestDatabase.Smtp.Messages.ToArray(), m => m.Contains("To: " + name + "@mail.example"));
