@@ -24,7 +24,6 @@ namespace Spring.Data.NHibernate.Generic.Support
             get { return _HibernateTemplate ?? (_HibernateTemplate = new HibernateTemplate(this)); }
         }
     }
-
 }
 
 namespace Spring.Data.NHibernate.Generic
