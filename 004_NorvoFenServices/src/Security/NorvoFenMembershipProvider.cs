@@ -64,9 +64,8 @@ namespace NorvoFen.Services.Security
 
         public override bool ValidateUser(string username, string password)
         {
-            var user = UserDao.GetByUserName(username);
-            var membership = user == null ? null : MembershipDao.Get(user.Id);
-            if (membership == null || membership.Password != Hash(password, membership.PasswordSalt)) return false;
+            var membership = FindMembership(username);
+            if (!Matches(membership, password)) return false;
             membership.LastLoginDate = DateTime.Now;
             return true;
         }
@@ -95,8 +94,9 @@ namespace NorvoFen.Services.Security
 
         public override bool ChangePassword(string username, string oldPassword, string newPassword)
         {
-            if (newPassword == null || newPassword.Length < MinRequiredPasswordLength || !ValidateUser(username, oldPassword)) return false;
-            SetPassword(MembershipDao.Get(UserDao.GetByUserName(username).Id), newPassword);
+            var membership = FindMembership(username);
+            if (newPassword == null || newPassword.Length < MinRequiredPasswordLength || !Matches(membership, oldPassword)) return false;
+            SetPassword(membership, newPassword);
             return true;
         }
 
@@ -105,11 +105,22 @@ namespace NorvoFen.Services.Security
         /// </summary>
         public override string ResetPassword(string username, string answer)
         {
-            var user = UserDao.GetByUserName(username);
-            if (user == null) throw new MembershipPasswordException("Unknown user " + username);
+            var membership = FindMembership(username);
+            if (membership == null) throw new MembershipPasswordException("Unknown user " + username);
             string password = Guid.NewGuid().ToString("N").Substring(0, 10);
-            SetPassword(MembershipDao.Get(user.Id), password);
+            SetPassword(membership, password);
             return password;
+        }
+
+        private Membership FindMembership(string username)
+        {
+            var user = UserDao.GetByUserName(username);
+            return user == null ? null : MembershipDao.Get(user.Id);
+        }
+
+        private static bool Matches(Membership membership, string password)
+        {
+            return membership != null && membership.Password == Hash(password, membership.PasswordSalt);
         }
 
         private MembershipUser ToMembershipUser(User user, Membership membership)
