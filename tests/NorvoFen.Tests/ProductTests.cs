@@ -50,6 +50,8 @@ namespace NorvoFen.Tests
             Assert.Equal(format.Barcode, ((PriceModel)((ViewResult)product.Price(prices[0].Id)).Model).Barcode);
             Assert.True(RedirectsHome(product.Price(null)));
             Assert.True(RedirectsHome(product.Price(Guid.NewGuid())));
+            var index = product.Index(prices[0].Id.ToString());
+            Assert.Equal(new object[] { "Price", prices[0].Id.ToString() }, new[] { Web.Route(index, "Action"), Web.Route(index, "id") });
         }
 
         [Fact]
@@ -124,7 +126,7 @@ namespace NorvoFen.Tests
             Assert.Equal(2.49m, Dao<ProductPriceDao>().GetLastestUserPrices(member, 1).Single().Price);
             var stadistics = Dao<NorvoFenProfileDao>().Get(member).Stadistics;
             Assert.Equal(1, stadistics.SentPrices);
-            Assert.Equal(1, stadistics.BadPriceEvaluation);
+            Assert.Equal(0, stadistics.BadPriceEvaluation);
         }
     }
 }

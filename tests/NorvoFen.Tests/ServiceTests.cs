@@ -79,12 +79,13 @@ namespace NorvoFen.Tests
             var price = RegistrationService().RegisterPrice(new PriceRegistrationRequest { UserId = user.Id, PresentationFormatId = format.Id, Price = 2.00m, Latitude = 1, Longitude = 2 });
             NewPrice(Dao<PresentationFormatDao>().Get(format.Id), user, 4.00m, DateTime.Now);
             db.Flush();
+            var evaluation = new PriceEvaluationService { ProductPriceDao = Dao<ProductPriceDao>() };
+            Assert.Equal(PriceEvaluationResult.EvaluationType.UNKNOWN, evaluation.EvaluatePrice(price.Id, 2.00m, 0, 0).SystemEvaluation);
             Dao<PresentationFormatDao>().UpdatePresentationFormatAggregates();
             db.Flush();
 
             var stored = Dao<ProductPriceDao>().Get(price.Id);
             Assert.Equal(new object[] { user.Id, "Default", format.Id, 2.00m }, new object[] { stored.User.Id, stored.Store.Name, stored.PresentationFormat.Id, stored.Price });
-            var evaluation = new PriceEvaluationService { ProductPriceDao = Dao<ProductPriceDao>() };
             Assert.Equal(PriceEvaluationResult.EvaluationType.GOOD, evaluation.EvaluatePrice(price.Id, 2.99m, 0, 0).SystemEvaluation);
             Assert.Equal(PriceEvaluationResult.EvaluationType.REGULAR, evaluation.EvaluatePrice(price.Id, 3.00m, 0, 0).SystemEvaluation);
             Assert.Equal(PriceEvaluationResult.EvaluationType.BAD, evaluation.EvaluatePrice(price.Id, 3.01m, 0, 0).SystemEvaluation);

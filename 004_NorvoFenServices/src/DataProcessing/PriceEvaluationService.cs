@@ -26,14 +26,12 @@ namespace NorvoFen.Services.DataProcessing
                 return null;
             }
 
-            // With no average price, the comparisons against null are false, so the evaluation
-            // falls through to BAD while all averages report 0.
             PriceEvaluationResult result = new PriceEvaluationResult()
             {
                 UniqueIdentifier = productUUID,
                 UserPrice = userPrice,
                 UserUnitPrice = userPrice,
-                SystemEvaluation = userPrice < presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.GOOD : userPrice == presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.REGULAR : PriceEvaluationResult.EvaluationType.BAD,
+                SystemEvaluation = presentationf.Aggregates.AveragePrice == null ? PriceEvaluationResult.EvaluationType.UNKNOWN : userPrice < presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.GOOD : userPrice == presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.REGULAR : PriceEvaluationResult.EvaluationType.BAD,
                 SystemGlobalAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
                 SystemGlobalAverageUnitPrice = presentationf.Aggregates.AveragePrice ?? 0,
                 SystemZoneAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,

@@ -34,8 +34,7 @@ namespace NorvoFen.Mobile.Server.Controllers
         [HttpGet]
         public virtual ActionResult Index(string id)
         {
-            // The id argument is not used; the redirect goes to Price without an id.
-            return RedirectToAction(Actions.Price());
+            return RedirectToAction(ActionNames.Price, new { id });
         }
 
         /// <summary>
