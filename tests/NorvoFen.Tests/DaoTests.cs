@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using NorvoFen.Domain.Entities;
 using NorvoFen.Infrastructure.Data;
@@ -52,6 +53,8 @@ namespace NorvoFen.Tests
             db.Flush();
 
             Assert.Equal("Mercat", dao.Get(store.Id).Name);
+            Assert.Single(new HashSet<Store> { store, dao.Get(store.Id) });
+            Assert.NotEqual(new Store(), new Store());
             int totalPages;
             var all = dao.Get(1, 1000, out totalPages).ToList();
             Assert.Equal(1, totalPages);
@@ -74,6 +77,7 @@ namespace NorvoFen.Tests
             var user = NewUser();
             var profile = profiles.SaveNew(user.Id);
             Assert.Same(profile, profiles.SaveNew(user.Id));
+            Assert.NotEqual(profile, profiles.SaveNew(NewUser().Id));
             db.Flush();
 
             int total;

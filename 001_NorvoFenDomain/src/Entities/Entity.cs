@@ -19,22 +19,29 @@ namespace NorvoFen.Domain.Entities
         /// <param name="obj">Object to compare against.</param>
         public override bool Equals(object obj)
         {
+        	// The same instance is always equal, even before it has an Id.
+        	if (ReferenceEquals(this, obj)) { return true; }
+
         	// Any object that implements IEntity with the same key type can compare equal, not
-        	// only this class.
+        	// only this class. An unset Id (null, or Guid.Empty for a new entity) equals nothing else.
         	var entity = obj as IEntity<K>;
-        	if (entity == null || Id == null || entity.Id == null)
+        	if (entity == null || Equals(Id, default(K)) || Equals(entity.Id, default(K)))
         	{
         		return false;
         	}
-        	
-        	// Same-instance check comes after the null guard, so an entity without an Id never
-        	// equals itself.
-        	if (ReferenceEquals(this, obj)) { return true; }
 
         	// Two different instances with equal Ids count as the same entity.
         	if (Id.Equals(entity.Id)) { return true; }
 
         	return base.Equals(obj);
+        }
+
+        /// <summary>
+        /// Agrees with Equals: entities with the same Id give the same hash code.
+        /// </summary>
+        public override int GetHashCode()
+        {
+        	return Equals(Id, default(K)) ? base.GetHashCode() : Id.GetHashCode();
         }
 	}
 }

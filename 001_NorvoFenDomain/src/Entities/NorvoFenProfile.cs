@@ -23,9 +23,9 @@ namespace NorvoFen.Domain.Entities
 		}
 
 		/// <summary>
-		/// This Id has its own backing field and does not use the Id in Entity.
+		/// This Id has its own backing field; it overrides the Id in Entity, so Equals reads it.
 		/// </summary>
-		public virtual Guid Id
+		public override Guid Id
 		{
 			get { return _Id; }
 			set { _Id = value; }
