@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using Common.Logging;
@@ -88,6 +90,22 @@ namespace NorvoFen.Tests
         }
 
         [Fact]
+        public void AWorkerAsksForEachPageOfPendingProfilesOnce()
+        {
+            using (new TestDatabase())
+            {
+                var badgeId = new Guid(TestDatabase.Settings["NorvoFenDeveloperBadgeId"]);
+                for (int i = 0; i < 3; i++) Dao<NorvoFenProfileDao>().SaveNew(NewUser().Id);
+                int total;
+                Dao<NorvoFenProfileDao>().GetPendingBadgeProfiles(badgeId, 1, 100, out total);
+                var pages = new Calls();
+                var dao = new ProxyGenerator().CreateInterfaceProxyWithTarget<INorvoFenProfileDao>(Dao<NorvoFenProfileDao>(), pages);
+                new NorvoFenDeveloperBadge(dao, Dao<BadgeDao>(), TestDatabase.Container.Resolve<IBadgeService>(), badgeId) { UserDao = Dao<UserDao>() }.RunWorker();
+                Assert.Equal((total + 99) / 100, pages.Count);
+            }
+        }
+
+        [Fact]
         public void LoggingAroundAdviceWritesEachServiceCall()
         {
             var previous = LogManager.Adapter;
@@ -101,9 +119,14 @@ namespace NorvoFen.Tests
                     Assert.Contains(log.LoggerEvents, e => e.RenderedMessage == "Invoke NorvoFen.Services.DataProcessing.PictureEvaluationService.EvaluateStrings(System.Collections.Generic.List`1[System.String],1,2)");
 
                     var id = Guid.NewGuid();
-                    var timed = new ProxyGenerator().CreateInterfaceProxyWithTarget<IProfileService>(new ProfileService { NorvoFenProfileDao = Dao<NorvoFenProfileDao>() }, new LoggingAroundAdvice(true));
+                    // The timed service calls a timed DAO through the same advice, after a pause of 200 ms.
+                    var advice = new LoggingAroundAdvice(true);
+                    var dao = new ProxyGenerator().CreateInterfaceProxyWithTarget<INorvoFenProfileDao>(Dao<NorvoFenProfileDao>(), advice);
+                    var timed = new ProxyGenerator().CreateInterfaceProxyWithTarget<IProfileService>(new ProfileService { NorvoFenProfileDao = dao }, advice, new Pause());
                     timed.Get(id);
-                    Assert.Matches("^Invoke NorvoFen.Services.Entities.ProfileService.Get\\(" + id + "\\);\\d+$", log.LastEvent.RenderedMessage);
+                    var elapsed = Regex.Match(log.LastEvent.RenderedMessage, "^Invoke NorvoFen.Services.Entities.ProfileService.Get\\(" + id + "\\);(\\d+)$");
+                    Assert.True(elapsed.Success);
+                    Assert.InRange(int.Parse(elapsed.Groups[1].Value), 200, int.MaxValue);
 
                     var failing = new ProxyGenerator().CreateInterfaceProxyWithTarget<IProfileService>(new ProfileService(), new LoggingAroundAdvice());
                     Assert.Throws<NullReferenceException>(() => failing.Get(id));
@@ -115,6 +138,17 @@ namespace NorvoFen.Tests
             {
                 LogManager.Adapter = previous;
             }
+        }
+
+        private class Calls : IInterceptor
+        {
+            public int Count;
+            public void Intercept(IInvocation invocation) { Count++; invocation.Proceed(); }
+        }
+
+        private class Pause : IInterceptor
+        {
+            public void Intercept(IInvocation invocation) { Thread.Sleep(200); invocation.Proceed(); }
         }
     }
 }

@@ -62,8 +62,7 @@ namespace NorvoFen.Infrastructure.AOP
          {
             _LogExecuteTime = value;
             // The stopwatch is created on first enable and kept when enabled again; disabling
-            // drops it. InvokeUnderLogWithTimeTrack needs sw to be non-null whenever
-            // LogExecuteTime is true.
+            // drops it. InvokeUnderLogWithTimeTrack times each call on a stopwatch of its own.
             if (value && sw == null)
             {
                sw = new Stopwatch();
@@ -110,7 +109,7 @@ namespace NorvoFen.Infrastructure.AOP
             // Failures are always logged at Error, whatever LogLevel is configured.
             var message = GetCallingInformation(invocation);
             log.Error(string.Format("Error at {0}", message), ex);
-            throw ex;
+            throw;
          }
          #endregion
       }
@@ -218,9 +217,9 @@ namespace NorvoFen.Infrastructure.AOP
       /// </summary>
       protected virtual object InvokeUnderLogWithTimeTrack(IMethodInvocation invocation, ILog log)
       {
-         //Time track enabled
-         sw.Reset();
-         sw.Start();
+         //Time track enabled, on this call's own stopwatch, so nested and concurrent
+         //calls keep their own times
+         var sw = Stopwatch.StartNew();
          try
          {
             //call the actual method

@@ -66,14 +66,15 @@ namespace NorvoFen.Infrastructure.Badges
             do
             {
                
-               // totalPages is refreshed on every page request.
+               // totalPages receives the count of pending profiles, refreshed on every page request;
+               // the loop stops once the pages read hold them all, right after the last page.
                var profiles = NorvoFenProfileDao.GetPendingBadgeProfiles(Badge.Id, currentPage, 100, out totalPages);
                foreach (var profile in profiles)
                {
                   RunWorker(profile);
                }
                currentPage++;
-            } while (currentPage < totalPages);
+            } while ((currentPage - 1) * 100 < totalPages);
          }
          else throw new ArgumentNullException(string.Format("No badge with id '{0}' has been found", BadgeId));
       }
