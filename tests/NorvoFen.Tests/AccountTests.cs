@@ -6,6 +6,7 @@ using System.Web.Security;
 using NorvoFen.Domain.Contracts.Services;
 using NorvoFen.Mobile.Server.Controllers;
 using NorvoFen.Mobile.Server.Models;
+using NorvoFen.Services.Security.FakeServices;
 using Xunit;
 
 namespace NorvoFen.Tests
@@ -52,6 +53,19 @@ namespace NorvoFen.Tests
             provider.UpdateUser(member);
             db.Flush();
             Assert.Equal("c@mail.example", provider.GetUser(name, false).Email);
+        }
+
+        [Fact]
+        public void TheInMemoryProviderKeepsPasswordsAndFindsOfflineMembers()
+        {
+            var provider = new FakeMembershipProvider();
+            MembershipCreateStatus status;
+            provider.CreateUser(name, "secret1", name + "@mail.example", null, null, true, null, out status);
+            Assert.True(provider.ValidateUser(name, "secret1"));
+            Assert.True(provider.ChangePassword(name, "secret1", "secret2"));
+            Assert.True(provider.ValidateUser(name, "secret2"));
+            Assert.Equal(name, provider.GetUser(name, true).UserName);
+            Assert.Equal(name, provider.GetUser((object)name, true).UserName);
         }
 
         [Fact]

@@ -81,6 +81,7 @@ namespace NorvoFen.Tests
             db.Flush();
             var evaluation = new PriceEvaluationService { ProductPriceDao = Dao<ProductPriceDao>() };
             Assert.Equal(PriceEvaluationResult.EvaluationType.UNKNOWN, evaluation.EvaluatePrice(price.Id, 2.00m, 0, 0).SystemEvaluation);
+            Assert.Null(evaluation.EvaluatePrice(Guid.NewGuid(), 2.00m, 0, 0));
             Dao<PresentationFormatDao>().UpdatePresentationFormatAggregates();
             db.Flush();
 

@@ -12,14 +12,14 @@ namespace NorvoFen.Services.DataProcessing
         public IProductPriceDao ProductPriceDao { get; set; }
 
         /// <summary>
-        /// Returns null when the product has no presentation format; callers must handle a null
-        /// result.
+        /// Returns null when no price is stored under the id or it has no presentation format;
+        /// callers must handle a null result.
         /// </summary>
         public PriceEvaluationResult EvaluatePrice(Guid productUUID, decimal userPrice, decimal latitude, decimal longitude)
         {
             ProductPrice prod = this.ProductPriceDao.Get(productUUID);
 
-            PresentationFormat presentationf = prod.PresentationFormat;
+            PresentationFormat presentationf = prod != null ? prod.PresentationFormat : null;
             if (presentationf == null)
             {
                 // An error ocurred, there is no format for the given product. We cant evaluate the price

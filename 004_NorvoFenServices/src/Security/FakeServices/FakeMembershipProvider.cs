@@ -28,6 +28,8 @@ namespace NorvoFen.Services.Security.FakeServices
 
         private IDictionary<string, MembershipUser> _Users;
 
+        private readonly IDictionary<string, string> _Passwords = new Dictionary<string, string>();
+
         public IDictionary<string, MembershipUser> Users
         {
             get
@@ -54,12 +56,11 @@ namespace NorvoFen.Services.Security.FakeServices
         {
             if (this.Users.ContainsKey(username))
             {
-                var user =  this.Users[username];
-                // The password comparison uses the user's own GetPassword, so the result depends
-                // on that user object rather than on this store.
-                if (user.GetPassword() == oldPassword)
+                // The password is compared with, and changed in, the one this store keeps.
+                if (this._Passwords[username] == oldPassword)
                 {
-                    return user.ChangePassword(oldPassword, newPassword);                   
+                    this._Passwords[username] = newPassword;
+                    return true;
                 }
                 return false;
             }
@@ -71,7 +72,7 @@ namespace NorvoFen.Services.Security.FakeServices
             if (this.Users.ContainsKey(username))
             {
                 var user = this.Users[username];
-                if (user.GetPassword() == password)
+                if (this._Passwords[username] == password)
                 {
                     user.ChangePasswordQuestionAndAnswer(password, newPasswordQuestion, newPasswordAnswer);
                     return true;
@@ -83,18 +84,25 @@ namespace NorvoFen.Services.Security.FakeServices
 
         public override MembershipUser CreateUser(string username, string password, string email, string passwordQuestion, string passwordAnswer, bool isApproved, object providerUserKey, out MembershipCreateStatus status)
         {
-            // A duplicate username is refused with InvalidUserName and null, not
-            // DuplicateUserName.
+            // A duplicate username is refused with DuplicateUserName and null.
             if (this.Users.ContainsKey(username))
             {
-                status = MembershipCreateStatus.InvalidUserName;
+                status = MembershipCreateStatus.DuplicateUserName;
+                return null;
+            }
+            // Emails are unique (RequiresUniqueEmail), so a taken one is refused too.
+            if (this.Users.Values.Any(x => x.Email == email))
+            {
+                status = MembershipCreateStatus.DuplicateEmail;
                 return null;
             }
             
-            // The password, answer and approval flag passed in are not kept; the username is used
-            // as the provider key, and the user is created unapproved and not locked.
+            // The password is kept in this store; the answer and approval flag passed in are not.
+            // The username is used as the provider key, and the user is created unapproved and not
+            // locked.
             var newUser = new MembershipUser("DefaultMembershipProvider", username,username,email,passwordQuestion,"",false,false,DateTime.Now,DateTime.Now,DateTime.Now,DateTime.Now,new DateTime());
             this.Users.Add(username, newUser);
+            this._Passwords[username] = password;
             status = MembershipCreateStatus.Success;
             return newUser;
 
@@ -124,9 +132,9 @@ namespace NorvoFen.Services.Security.FakeServices
         {
             try
             {
-                // Matching is a case-sensitive substring test; a user with a null email throws and
-                // the whole call returns null with a count of 0.
-                var res = this.Users.Where(x => x.Value.Email.Contains(emailToMatch));
+                // Matching is a case-sensitive substring test; a user with a null email never
+                // matches, and a null search string returns null with a count of 0.
+                var res = this.Users.Where(x => x.Value.Email != null && x.Value.Email.Contains(emailToMatch));
                 totalRecords = res.Count();
                 var coleccion = new MembershipUserCollection();
                 foreach (var pair in res)
@@ -193,7 +201,7 @@ namespace NorvoFen.Services.Security.FakeServices
             {
                 return string.Empty;
             }
-            return user.GetPassword(answer);
+            return this._Passwords[username];
         }
 
         public override MembershipUser GetUser(string username, bool userIsOnline)
@@ -205,11 +213,10 @@ namespace NorvoFen.Services.Security.FakeServices
                 return null;
             }
 
-            // A user is returned only when its online state equals the flag, so the flag acts as a
-            // filter.
-            if (user.IsOnline != userIsOnline)
+            // The flag marks the user as active now; it does not filter.
+            if (userIsOnline)
             {
-                return null;
+                user.LastActivityDate = DateTime.Now;
             }
             
             return user;
@@ -227,9 +234,9 @@ namespace NorvoFen.Services.Security.FakeServices
                 return null;
             }
 
-            if (user.IsOnline != userIsOnline)
+            if (userIsOnline)
             {
-                return null;
+                user.LastActivityDate = DateTime.Now;
             }
 
             return user; 
@@ -298,8 +305,8 @@ namespace NorvoFen.Services.Security.FakeServices
         {
             if (this.Users.ContainsKey(username))
             {
-                // Unknown users get an empty string rather than a new password.
-                return Users[username].ResetPassword(answer);                
+                // A new password is generated and kept; unknown users get an empty string instead.
+                return this._Passwords[username] = Membership.GeneratePassword(MinRequiredPasswordLength, MinRequiredNonAlphanumericCharacters);
             }
             return string.Empty;
         }
@@ -321,9 +328,9 @@ namespace NorvoFen.Services.Security.FakeServices
 
         public override bool ValidateUser(string username, string password)
         {
-            // False for an unknown user; otherwise the user's own GetPassword result must equal
-            // the given password.
-            return Users.ContainsKey(username) && Users[username].GetPassword() == password;
+            // False for an unknown user; otherwise the password this store keeps must equal the
+            // given one.
+            return Users.ContainsKey(username) && this._Passwords[username] == password;
             
         }
     }
