@@ -11,5 +11,5 @@ as_postgres "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname='norvofen'\"" | gr
 for db in norvofen norvofen_test; do
   as_postgres "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='$db'\"" | grep -q 1 ||
     as_postgres "createdb -O norvofen $db"
-  PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=norvofen psql -q -h 127.0.0.1 -U norvofen -d "$db" -f 002_NorvoFenInfrastructure/schema.sql
+  PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=norvofen psql -q -h 127.0.0.1 -U norvofen -d "$db" -f NorvoFen.Infrastructure/schema.sql
 done
