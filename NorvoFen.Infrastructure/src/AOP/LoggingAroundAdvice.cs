@@ -50,28 +50,13 @@ namespace NorvoFen.Infrastructure.AOP
 
       #region Fields
 
-      private Stopwatch sw;
-
       private bool _LogExecuteTime;
       /// <summary>Controls whether to track and write execution time of
       /// the invoked method and return to the log</summary>
       public bool LogExecuteTime
       {
          get { return _LogExecuteTime; }
-         set
-         {
-            _LogExecuteTime = value;
-            // The stopwatch is created on first enable and kept when enabled again; disabling
-            // drops it. InvokeUnderLogWithTimeTrack times each call on a stopwatch of its own.
-            if (value && sw == null)
-            {
-               sw = new Stopwatch();
-            }
-            else if (value == false)
-            {
-               sw = null;
-            }
-         }
+         set { _LogExecuteTime = value; }
       }
       #endregion Fields
 
@@ -223,8 +208,7 @@ namespace NorvoFen.Infrastructure.AOP
          try
          {
             //call the actual method
-            var result = invocation.Proceed();             
-            return result;
+            return invocation.Proceed();
          }
          finally
          {
@@ -236,14 +220,13 @@ namespace NorvoFen.Infrastructure.AOP
 
       protected virtual string GetCallingInformation(IMethodInvocation invocation)
       {
-         var targetName = string.Join(".", invocation.TargetType.FullName);
+         var targetName = invocation.TargetType.FullName;
          // Null arguments give empty parentheses, e.g. "Invoke My.Ns.Service.Get()". Otherwise the
          // arguments are comma-joined: "Get(42,abc)".
          var args = invocation.Arguments != null
                        ? string.Join(",", invocation.Arguments)
                        : string.Empty;
-         var message = string.Format("Invoke {0}.{1}({2})", targetName, invocation.Method.Name, args);
-         return message;
+         return string.Format("Invoke {0}.{1}({2})", targetName, invocation.Method.Name, args);
       }
 
       protected virtual void WriteTimeInformation(IMethodInvocation invocation, ILog log, Stopwatch swLocal)
