@@ -62,19 +62,19 @@ namespace NorvoFen.Infrastructure.Badges
          if (Badge != null)
          {
             int currentPage = 1;
-            int totalPages = 0;
+            int total = 0;
             do
             {
                
-               // totalPages receives the count of pending profiles, refreshed on every page request;
+               // total receives the count of pending profiles, refreshed on every page request;
                // the loop stops once the pages read hold them all, right after the last page.
-               var profiles = NorvoFenProfileDao.GetPendingBadgeProfiles(Badge.Id, currentPage, 100, out totalPages);
+               var profiles = NorvoFenProfileDao.GetPendingBadgeProfiles(Badge.Id, currentPage, 100, out total);
                foreach (var profile in profiles)
                {
                   RunWorker(profile);
                }
                currentPage++;
-            } while ((currentPage - 1) * 100 < totalPages);
+            } while ((currentPage - 1) * 100 < total);
          }
          else throw new ArgumentNullException(string.Format("No badge with id '{0}' has been found", BadgeId));
       }
