@@ -1,4 +1,4 @@
- using System;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using NHibernate.Linq;
@@ -18,8 +18,7 @@ namespace NorvoFen.Infrastructure.Data
             int minYear = DateTime.Now.Year - pastYears;
             DateTime minDate = new DateTime(minYear, 1, 1);
 
-            IQueryable<PriceHistogram> data = 
-                Session.Query<ProductPrice>()
+            return Session.Query<ProductPrice>()
                     .Where(p => p.PresentationFormat.Id == idPresentationFormat && p.Date > minDate)
                     .GroupBy(p => p.Date)
                     .Select(priceGroup => new PriceHistogram { 
@@ -27,7 +26,6 @@ namespace NorvoFen.Infrastructure.Data
                                                 Date = priceGroup.Key.Value,
                                                 AveragePrice = priceGroup.Average(x => x.Price)
                                             });
-            return data;
         }
 
         public IEnumerable<PriceMap> GetPriceMap(Guid priceId, int pastMonths = 12)
@@ -116,14 +114,11 @@ namespace NorvoFen.Infrastructure.Data
             // unchanged.
             if (take > Limit) take = Limit;
 
-            var result = Session.Query<ProductPrice>()
+            return Session.Query<ProductPrice>()
                     .Where(x => x.User.Id == userId)
                     .OrderByDescending(x => x.Date)
                     .ThenByDescending(x => x.Time)
-                    .Take(take)
-                ;
-
-            return result;
+                    .Take(take);
         }
     }
 }
