@@ -63,7 +63,6 @@ namespace NorvoFen.Services.DataProcessing
                    // space before matching.
                    string cleanString = Regex.Replace(s,@"[^A-Za-z0-9,.€ ]+", "");
 
-                    bool notMatch = false;
                     foreach (KeyValuePair<string, PictureText.TextType> regexMap in this.RegexDictionary)
                     {
                         // Only the first match of each pattern is kept; a line with two prices
@@ -77,10 +76,7 @@ namespace NorvoFen.Services.DataProcessing
 
                     // The cleaned line is also always added as UNKNOWN, even when a pattern
                     // matched.
-                    if (!notMatch)
-                    {
-                        lstTexts.Add(new PictureText(cleanString, PictureText.TextType.UNKNOWN));
-                    }
+                    lstTexts.Add(new PictureText(cleanString, PictureText.TextType.UNKNOWN));
                 }
 
             }
@@ -101,8 +97,7 @@ namespace NorvoFen.Services.DataProcessing
                IEnumerable<ProductAlias> alias = ProductAliasDao.GetProductsByAlias(s);
                aliasList = aliasList.Union(alias.ToList());
             }
-            List<PictureEvaluationResult> result = GetResultFromAlias(aliasList);
-            return result;
+            return GetResultFromAlias(aliasList);
         }
 
         private List<PictureEvaluationResult> GetResultFromAlias(IEnumerable<ProductAlias> alias)
@@ -112,12 +107,11 @@ namespace NorvoFen.Services.DataProcessing
             {
                 if (a != null)
                 {
-                    PictureEvaluationResult resultn = new PictureEvaluationResult()
+                    result.Add(new PictureEvaluationResult()
                     {
                         ProductId = a.PresentationFormat.Id,
                         ResultMatch = 100
-                    };
-                    result.Add(resultn);
+                    });
                 }
             }
 
