@@ -15,32 +15,31 @@ namespace NorvoFen.Services.DataProcessing
         /// Returns null when no price is stored under the id or it has no presentation format;
         /// callers must handle a null result.
         /// </summary>
-        public PriceEvaluationResult EvaluatePrice(Guid productUUID, decimal userPrice, decimal latitude, decimal longitude)
+        public PriceEvaluationResult EvaluatePrice(Guid priceId, decimal userPrice, decimal latitude, decimal longitude)
         {
-            ProductPrice prod = this.ProductPriceDao.Get(productUUID);
+            ProductPrice price = this.ProductPriceDao.Get(priceId);
 
-            PresentationFormat presentationf = prod != null ? prod.PresentationFormat : null;
-            if (presentationf == null)
+            PresentationFormat presentationFormat = price != null ? price.PresentationFormat : null;
+            if (presentationFormat == null)
             {
                 // An error ocurred, there is no format for the given product. We cant evaluate the price
                 return null;
             }
 
-            PriceEvaluationResult result = new PriceEvaluationResult()
+            return new PriceEvaluationResult()
             {
-                UniqueIdentifier = productUUID,
+                UniqueIdentifier = priceId,
                 UserPrice = userPrice,
                 UserUnitPrice = userPrice,
-                SystemEvaluation = presentationf.Aggregates.AveragePrice == null ? PriceEvaluationResult.EvaluationType.UNKNOWN : userPrice < presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.GOOD : userPrice == presentationf.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.REGULAR : PriceEvaluationResult.EvaluationType.BAD,
-                SystemGlobalAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
-                SystemGlobalAverageUnitPrice = presentationf.Aggregates.AveragePrice ?? 0,
-                SystemZoneAveragePrice = presentationf.Aggregates.AveragePrice ?? 0,
-                SystemZoneAverageUnitPrice = presentationf.Aggregates.AveragePrice ?? 0,
+                SystemEvaluation = presentationFormat.Aggregates.AveragePrice == null ? PriceEvaluationResult.EvaluationType.UNKNOWN : userPrice < presentationFormat.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.GOOD : userPrice == presentationFormat.Aggregates.AveragePrice ? PriceEvaluationResult.EvaluationType.REGULAR : PriceEvaluationResult.EvaluationType.BAD,
+                SystemGlobalAveragePrice = presentationFormat.Aggregates.AveragePrice ?? 0,
+                SystemGlobalAverageUnitPrice = presentationFormat.Aggregates.AveragePrice ?? 0,
+                SystemZoneAveragePrice = presentationFormat.Aggregates.AveragePrice ?? 0,
+                SystemZoneAverageUnitPrice = presentationFormat.Aggregates.AveragePrice ?? 0,
                 UserLatitude  = latitude,
                 UserLongitude = longitude
 
             };
-            return result;
         }
 
     }

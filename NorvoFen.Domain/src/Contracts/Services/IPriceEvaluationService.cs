@@ -8,6 +8,6 @@ namespace NorvoFen.Domain.Contracts.Services
         /// <summary>
         /// Compares the user's price with global and nearby averages for the product.
         /// </summary>
-        PriceEvaluationResult EvaluatePrice(Guid productUUID, decimal userPrice, decimal latitude, decimal longitude); 
+        PriceEvaluationResult EvaluatePrice(Guid priceId, decimal userPrice, decimal latitude, decimal longitude); 
     }
 }
