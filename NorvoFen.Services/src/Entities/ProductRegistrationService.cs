@@ -56,8 +56,6 @@ namespace NorvoFen.Services.Entities
                   MeasureUnit = metaProd.UnitOfMeasure
 
               };
-            frm.Quantity = metaProd.Units;
-            frm.MeasureUnit = metaProd.UnitOfMeasure;
             this.PresentationFormatDao.Save(frm);
 
 
