@@ -247,7 +247,7 @@ namespace NorvoFen.Services.Security.FakeServices
             var user = this.Users.FirstOrDefault(x => x.Value.Email == email);
             // FirstOrDefault on a dictionary yields a default pair with a null Value when nothing
             // matches; an empty string is returned then.
-            if ((object)user.Value == null)
+            if (user.Value == null)
             {
                 return string.Empty;
             }
